@@ -56,6 +56,12 @@ namespace KvikSupportWpfRD1.Tests
         public void RunExtractsTheFilesAndStartsTheProgram()
         {
             File.Delete(Log);
+            // Clears what an earlier run may have left in the fixed folder.
+            string leftOver = Path.Combine(Path.GetTempPath(), "KvikSupportExtracted");
+            if (Directory.Exists(leftOver))
+            {
+                Directory.Delete(leftOver, true);
+            }
             var extractor = new EmbeddedResourceExtractor();
             string folder = extractor.ExtractResources();
 
