@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using KvikSupportWpfRD1;
 using Xunit;
 
 namespace KvikSupportWpfRD1.Tests
@@ -56,13 +55,10 @@ namespace KvikSupportWpfRD1.Tests
         public void RunExtractsTheFilesAndStartsTheProgram()
         {
             File.Delete(Log);
-            // Clears what an earlier run may have left in the fixed folder.
-            string leftOver = Path.Combine(Path.GetTempPath(), "KvikSupportExtracted");
-            if (Directory.Exists(leftOver))
-            {
-                Directory.Delete(leftOver, true);
-            }
             var extractor = new EmbeddedResourceExtractor();
+            // Clears what an earlier run may have left in the fixed folder.
+            extractor.ExtractResources();
+            extractor.DeleteResources();
             string folder = extractor.ExtractResources();
 
             Assert.Equal(new[] { "EvaluatedRun.exe", "RustDesk2.toml", "rustdesk.exe" },
