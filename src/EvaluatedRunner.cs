@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.IO;
 using System.Windows;
 
 namespace KvikSupportWpfRD1
@@ -17,8 +16,6 @@ namespace KvikSupportWpfRD1
         {
             string message = "";
 
-            var thisFilepath = Path.Combine(Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName), Path.GetFileName(filepath));
-            var newPath = Path.Combine(path, "*.*");
 
             
             process.StartInfo.WorkingDirectory = path;

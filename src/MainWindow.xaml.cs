@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
@@ -154,8 +153,6 @@ namespace KvikSupportWpfRD1
         {
             string[] s = { "." };
             Assembly executingAssembly = Assembly.GetExecutingAssembly();
-            string productVersion = FileVersionInfo.GetVersionInfo(executingAssembly.Location).ProductVersion;
-            string[] pv = productVersion.Split(s, StringSplitOptions.None);
             string version = executingAssembly.GetName().Version.ToString();
 
 
